@@ -2,8 +2,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Tekla.Structures.Model;
 using Tekla.Structures.Geometry3d;
-using Tekla.Structures.Datatype;
-using Tekla.Structures.Catalogs;
 using Tekla.Structures;
 
 namespace CS_TeklaStructures_RFEM_Link {

@@ -64,7 +64,7 @@ namespace CS_TeklaStructures_RFEM_Link
                 }
                 catch
                 {
-                    MessageBox.Show(csLocalization.GetText("COULDNOTREADSHEETNAMES" + path));
+                    MessageBox.Show(csLocalization.GetText("COULDNOTREADSHEETNAMES") + path);
 
                 }
             }
@@ -575,9 +575,8 @@ namespace CS_TeklaStructures_RFEM_Link
                 res = true;
                 try
                 {
-                    // The minus 1 drops the character just before "*". For example, with "*" at
-                    // index 12, Substring(0, 11) keeps indices 0 to 10.
-                    int numberEnd = cellText.IndexOf("*") - 1; 
+                    // The set number ends just before "*".
+                    int numberEnd = cellText.IndexOf("*");
                     string mySetName = cellText.Substring(0, numberEnd);
                     int startSearchStr = cellText.IndexOf(constants.REBAR_HEADLINE_IDENTIFICATOR);
                     mySetName = mySetName.Substring(startSearchStr + constants.REBAR_HEADLINE_IDENTIFICATOR.Length);
@@ -812,11 +811,10 @@ namespace CS_TeklaStructures_RFEM_Link
         public static void ParseMaterial(string cellText, ref string material)
         {
             // search for first split index
-            int firstSpaceInd = (cellText.IndexOf(constants.TYPE_ROW_FIRST_MATERIAL_SPLIT) - 1);
+            int firstSpaceInd = cellText.IndexOf(constants.TYPE_ROW_FIRST_MATERIAL_SPLIT);
 
-            // Keeps the characters before the first split, minus one more. For example, a split at
-            // index 10 keeps indices 0 to 8. A missing split gives -2, and a split at index 0
-            // gives -1; either makes Substring throw into the caller's warning.
+            // Keeps the characters before the first split. A missing split gives -1, which makes
+            // Substring throw into the caller's warning.
             material = cellText.Substring(0, firstSpaceInd);
 
             // search for the last split index
