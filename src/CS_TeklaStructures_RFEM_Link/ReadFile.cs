@@ -225,10 +225,10 @@ namespace CS_TeklaStructures_RFEM_Link
                         }
                         catch (Exception)
                         {
-                            // Reports rowNo - 1 and columnNo - 1. For sheet row 5 and cell index 2
-                            // (sheet column C), it shows "Row No. :4 Column No. :1". After a
+                            // Reports the sheet's row and column, so sheet row 5, column C
+                            // (cell index 2) shows "Row No. :5 Column No. :3". After a
                             // failed cell the field keeps its default and the row is still added.
-                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                         }
 
                     }
@@ -297,7 +297,7 @@ namespace CS_TeklaStructures_RFEM_Link
                         }
                         catch (Exception)
                         {
-                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                         }
 
                     }
@@ -356,7 +356,7 @@ namespace CS_TeklaStructures_RFEM_Link
                         }
                         catch (Exception)
                         {
-                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                         }
 
                     }
@@ -448,7 +448,7 @@ namespace CS_TeklaStructures_RFEM_Link
                         }
                         catch (Exception)
                         {
-                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                         }
 
                     }
@@ -506,11 +506,10 @@ namespace CS_TeklaStructures_RFEM_Link
                                         }
                                         else
                                         {
-                                            // If the item number fails to parse, the throw skips
-                                            // the next line, so this row keeps the default
-                                            // setOfMembersNo rather than the current set number.
-                                            shearRebarSheetRow.itemNo = Convert.ToInt32(cellText);
+                                            // The set number is taken first, so a row whose item
+                                            // number fails to parse still gets the current set.
                                             shearRebarSheetRow.setOfMembersNo = shearRebarSetsOfMembersNo;
+                                            shearRebarSheetRow.itemNo = Convert.ToInt32(cellText);
                                         }
                                         break;
                                    
@@ -539,7 +538,7 @@ namespace CS_TeklaStructures_RFEM_Link
                         }
                         catch (Exception)
                         {
-                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                            System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                         }
 
                     }
@@ -580,13 +579,14 @@ namespace CS_TeklaStructures_RFEM_Link
                     string mySetName = cellText.Substring(0, numberEnd);
                     int startSearchStr = cellText.IndexOf(constants.REBAR_HEADLINE_IDENTIFICATOR);
                     mySetName = mySetName.Substring(startSearchStr + constants.REBAR_HEADLINE_IDENTIFICATOR.Length);
-                    // If the number cannot be parsed, the empty catch leaves setsOfMembersNo at
-                    // the previous headline's value. Following data rows and the profile below are
-                    // then stored under that number.
+                    // If the number cannot be parsed, setsOfMembersNo becomes -1, as above the
+                    // first headline, so following data rows and the profile below are not stored
+                    // under the previous set's number.
                     setsOfMembersNo = Convert.ToInt32(mySetName);
                 }
                 catch (Exception)
                 {
+                    setsOfMembersNo = -1;
                 }
                   
                 try
@@ -655,7 +655,7 @@ namespace CS_TeklaStructures_RFEM_Link
                             }
                             catch (Exception)
                             {
-                                System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                                System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                             }
 
                         }
@@ -722,7 +722,7 @@ namespace CS_TeklaStructures_RFEM_Link
                             }
                             catch (Exception)
                             {
-                                System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + (rowNo - 1).ToString() + " Column No. :" + (columnNo - 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
+                                System.Windows.Forms.MessageBox.Show(csLocalization.GetText(constants.WRONGFORMAT) + "Row No. :" + rowNo.ToString() + " Column No. :" + (columnNo + 1).ToString() + ")", csLocalization.GetText("WARNING"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning); //Wrong format
                             }
 
                         }
