@@ -52,9 +52,9 @@ namespace CS_TeklaStructures_RFEM_Link
                         if (book != null)
                         {
                             // Worksheets is 1-based, so the loop runs from 1 to Count.
-                            for (int sheetNo = book.Sheets.Count, sheetTecla = 1; sheetTecla < sheetNo + 1; sheetTecla++)
+                            for (int sheetCount = book.Sheets.Count, sheetNo = 1; sheetNo < sheetCount + 1; sheetNo++)
                             {
-                                Microsoft.Office.Interop.Excel.Worksheet workSheet = (Microsoft.Office.Interop.Excel.Worksheet)book.Worksheets[sheetTecla];
+                                Microsoft.Office.Interop.Excel.Worksheet workSheet = (Microsoft.Office.Interop.Excel.Worksheet)book.Worksheets[sheetNo];
                                 sheetNamesList.Add(workSheet.Name);
                             }
                             // The workbook was opened read-only and is closed without saving.
@@ -78,49 +78,49 @@ namespace CS_TeklaStructures_RFEM_Link
         {
             // sheetType selects the reader: 0 nodes, 1 lines, 2 materials, 3 members, 4 sets of
             // members, 5 longitudinal rebar, 6 shear rebar. Data starts at sheet row 3.
-            ArrayList nodesList = new ArrayList();
+            ArrayList rowList = new ArrayList();
             /// rowStart: Data start from row = 3 
             int rowStart = 3;
             // Holds the current set-of-members number across rows of a rebar sheet. It starts at
             // -1, so data rows above the first headline row get set number -1.
-            int outRowNo = -1;
+            int setsOfMembersNo = -1;
             bool isRowEmpty = false;
             for (int rowNo = rowStart; ;rowNo++ )
             {
                 // columnNo restarts for each row, and the row readers advance it once per cell.
                 int columnNo = 0;
-                List<string> lineRowCells = new List<string>();
+                List<string> rowCells = new List<string>();
                 // Only the first 20 columns are read. Text returns the cell as displayed, so
                 // numbers arrive in the sheet's format; GetDoubleFromString accepts a comma as the
                 // decimal mark.
-                for (int sheetTecla = 1; sheetTecla <= 20; sheetTecla++)
+                for (int column = 1; column <= 20; column++)
                 { 
-                    Microsoft.Office.Interop.Excel.Range sheetRow = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[rowNo, sheetTecla];
-                    lineRowCells.Add(sheetRow.Text);
+                    Microsoft.Office.Interop.Excel.Range cell = (Microsoft.Office.Interop.Excel.Range)sheet.Cells[rowNo, column];
+                    rowCells.Add(cell.Text);
                 }
                 switch (sheetType)
                 {
                     case 0:
-                        isRowEmpty = ReadNodeRow(nodesList, lineRowCells, ref rowNo, ref columnNo, csLocalization);
+                        isRowEmpty = ReadNodeRow(rowList, rowCells, ref rowNo, ref columnNo, csLocalization);
                         break;
                     case 1:
-                        isRowEmpty = ReadLinesRow(nodesList, lineRowCells, ref rowNo, ref columnNo, csLocalization);
+                        isRowEmpty = ReadLinesRow(rowList, rowCells, ref rowNo, ref columnNo, csLocalization);
                         break;
 
                     case 2:
-                        isRowEmpty = ReadMaterialsRow(nodesList, lineRowCells, ref rowNo, ref columnNo, csLocalization);
+                        isRowEmpty = ReadMaterialsRow(rowList, rowCells, ref rowNo, ref columnNo, csLocalization);
                         break;
                     case 3:
-                        isRowEmpty = ReadMembersRow(nodesList, lineRowCells, ref rowNo, ref columnNo, csLocalization);
+                        isRowEmpty = ReadMembersRow(rowList, rowCells, ref rowNo, ref columnNo, csLocalization);
                         break;
                     case 4:
-                        isRowEmpty = ReadSetOfMembersRow(nodesList, lineRowCells, ref rowNo, ref columnNo, csLocalization);
+                        isRowEmpty = ReadSetOfMembersRow(rowList, rowCells, ref rowNo, ref columnNo, csLocalization);
                         break;
                     case 5:
-                        isRowEmpty = ReadLongitudalRebarRow(nodesList, lineRowCells, ref rowNo, ref columnNo, ref outRowNo, ref setsOfMembersProfiles, csLocalization);
+                        isRowEmpty = ReadLongitudalRebarRow(rowList, rowCells, ref rowNo, ref columnNo, ref setsOfMembersNo, ref setsOfMembersProfiles, csLocalization);
                         break;
                     case 6:
-                        isRowEmpty = ReadShearRebarRow(nodesList, lineRowCells, ref rowNo, ref columnNo, ref outRowNo, ref setsOfMembersProfiles, csLocalization);
+                        isRowEmpty = ReadShearRebarRow(rowList, rowCells, ref rowNo, ref columnNo, ref setsOfMembersNo, ref setsOfMembersProfiles, csLocalization);
                         break;
                 }
 
@@ -131,7 +131,7 @@ namespace CS_TeklaStructures_RFEM_Link
                     break;
                 }
             }
-            return nodesList;
+            return rowList;
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace CS_TeklaStructures_RFEM_Link
 
         public static bool ReadSetOfMembersRow(ArrayList rowList, List<string> cells, ref int rowNo, ref int columnNo, cs_net_lib.CSLocalization csLocalization)
         {
-            SetsOfMembers memberRow = new SetsOfMembers();
+            SetsOfMembers setOfMembersRow = new SetsOfMembers();
             bool rowFound = true;
 
            
@@ -281,16 +281,16 @@ namespace CS_TeklaStructures_RFEM_Link
                                 switch (columnNo)
                                 {
                                     case 1:
-                                        memberRow.description = cellText;
+                                        setOfMembersRow.description = cellText;
                                         break;
                                     case 2:
-                                        memberRow.type = cellText;
+                                        setOfMembersRow.type = cellText;
                                         break;
                                     case 3:
                                         // Any unparsable position keeps the whole set out of the
                                         // list. The method still returns true, so reading
                                         // continues with the next row.
-                                        rowFound = ParsePositionsString(cellText, memberRow.positionsOfMembers);
+                                        rowFound = ParsePositionsString(cellText, setOfMembersRow.positionsOfMembers);
                                         break;
                                 }
                             }
@@ -313,9 +313,9 @@ namespace CS_TeklaStructures_RFEM_Link
                 }
 
 
-            if (memberRow != null && rowFound)
+            if (setOfMembersRow != null && rowFound)
             {
-                rowList.Add(memberRow);
+                rowList.Add(setOfMembersRow);
             }
 
             return true;
@@ -576,13 +576,13 @@ namespace CS_TeklaStructures_RFEM_Link
                 {
                     // The set number ends just before "*".
                     int numberEnd = cellText.IndexOf("*");
-                    string mySetName = cellText.Substring(0, numberEnd);
+                    string setNoText = cellText.Substring(0, numberEnd);
                     int startSearchStr = cellText.IndexOf(constants.REBAR_HEADLINE_IDENTIFICATOR);
-                    mySetName = mySetName.Substring(startSearchStr + constants.REBAR_HEADLINE_IDENTIFICATOR.Length);
+                    setNoText = setNoText.Substring(startSearchStr + constants.REBAR_HEADLINE_IDENTIFICATOR.Length);
                     // If the number cannot be parsed, setsOfMembersNo becomes -1, as above the
                     // first headline, so following data rows and the profile below are not stored
                     // under the previous set's number.
-                    setsOfMembersNo = Convert.ToInt32(mySetName);
+                    setsOfMembersNo = Convert.ToInt32(setNoText);
                 }
                 catch (Exception)
                 {
@@ -625,7 +625,7 @@ namespace CS_TeklaStructures_RFEM_Link
             //skip first 2 rows
             if (rowNo >= 3)
             {
-                ArrayList nodesIlist = new ArrayList();
+                ArrayList lineNodes = new ArrayList();
                 bool rowFound = true;
 
                
@@ -648,7 +648,7 @@ namespace CS_TeklaStructures_RFEM_Link
                                     switch (columnNo)
                                     {
                                         case 2:
-                                            rowFound = ParsePositionsString(cellText, nodesIlist);
+                                            rowFound = ParsePositionsString(cellText, lineNodes);
                                             break;
                                     }
                                 }
@@ -671,9 +671,9 @@ namespace CS_TeklaStructures_RFEM_Link
 
                 // Each line is stored as one ArrayList of zero-based node indices. It is left out
                 // if any entry failed to parse.
-                if (nodesIlist != null && rowFound)
+                if (lineNodes != null && rowFound)
                 {
-                    rowList.Add(nodesIlist);
+                    rowList.Add(lineNodes);
                 }
                
 
@@ -768,8 +768,8 @@ namespace CS_TeklaStructures_RFEM_Link
                     try
                     {
                         //add int part of data to pointList
-                        int pointAktPos = Int32.Parse(pointData[i]);
-                        listOfPoints.Add(pointAktPos - 1);
+                        int pointNo = Int32.Parse(pointData[i]);
+                        listOfPoints.Add(pointNo - 1);
 
                     }
                     catch (Exception)
@@ -811,16 +811,16 @@ namespace CS_TeklaStructures_RFEM_Link
         public static void ParseMaterial(string cellText, ref string material)
         {
             // search for first split index
-            int firstSpaceInd = cellText.IndexOf(constants.TYPE_ROW_FIRST_MATERIAL_SPLIT);
+            int firstSplitInd = cellText.IndexOf(constants.TYPE_ROW_FIRST_MATERIAL_SPLIT);
 
             // Keeps the characters before the first split. A missing split gives -1, which makes
             // Substring throw into the caller's warning.
-            material = cellText.Substring(0, firstSpaceInd);
+            material = cellText.Substring(0, firstSplitInd);
 
             // search for the last split index
-            int lastUnderscoreInd = (material.LastIndexOf(constants.TYPE_ROW_SECOND_MATERIAL_SPLIT) + 1);
-            // from lastUnderscoreInd use the rest of chars to the end of material string
-            material = material.Substring(lastUnderscoreInd);
+            int lastSplitInd = (material.LastIndexOf(constants.TYPE_ROW_SECOND_MATERIAL_SPLIT) + 1);
+            // from lastSplitInd use the rest of chars to the end of material string
+            material = material.Substring(lastSplitInd);
         }
 
         #endregion
@@ -942,13 +942,13 @@ namespace CS_TeklaStructures_RFEM_Link
 
 
                                         // It is read inside of this  function, to get sets of members profiles
-                                        ArrayList setsOfMembersProfilesInofCaseNoLongitudal = new ArrayList();
+                                        ArrayList shearSetsOfMembersProfiles = new ArrayList();
                                         sheetIndex = GetSheetIndexFromList(dialog.shearText.Text, sheet_names);
                                         sheetName = GetSheetNameFromList(dialog.shearText.Text, sheet_names);
 
                                         sheet = (Worksheet)book.Worksheets[sheetIndex];
 
-                                        shearBars = ReadExcelSheet(sheet, 6, setsOfMembersProfilesInofCaseNoLongitudal, csLocalization);
+                                        shearBars = ReadExcelSheet(sheet, 6, shearSetsOfMembersProfiles, csLocalization);
 
                                         // The shear sheet's profiles go into their own list and
                                         // are used only when setsOfMembersProfiles is null;
@@ -957,7 +957,7 @@ namespace CS_TeklaStructures_RFEM_Link
                                         // no profiles from the longitudinal sheet survive.
                                         if (setsOfMembersProfiles == null)
                                         {
-                                            setsOfMembersProfiles = setsOfMembersProfilesInofCaseNoLongitudal;
+                                            setsOfMembersProfiles = shearSetsOfMembersProfiles;
                                         }
                                     }
 
