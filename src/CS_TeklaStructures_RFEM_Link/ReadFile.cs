@@ -24,19 +24,18 @@ namespace CS_TeklaStructures_RFEM_Link
 
             // Get instance of EXCEL 
             Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-            var xlApp = excelApp;
 
-            if (xlApp == null)
+            if (excelApp == null)
             {
                 MessageBox.Show(csLocalization.GetText("EXCELNOTFOUND"));
             }
             else
             {
-                xlApp.Visible = false;
+                excelApp.Visible = false;
                 try
                 {
                     // If EXCEL version is 15 and path contains ".xls", sheet names could not be read
-                    if ((xlApp.Version == "15") && (path.Contains(".xls")))
+                    if ((excelApp.Version == "15") && (path.Contains(".xls")))
                     {
                         // Contains also matches ".xlsx", so with version 15 no workbook is opened
                         // and the list stays empty.
@@ -47,7 +46,7 @@ namespace CS_TeklaStructures_RFEM_Link
 
                     {
                         // Open EXCEL workbook, ReadOnly is true
-                        var book = xlApp.Workbooks.Open(path, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true);
+                        var book = excelApp.Workbooks.Open(path, 0, true, 5, "", "", true, Microsoft.Office.Interop.Excel.XlPlatform.xlWindows, "\t", false, false, 0, true);
                         // Read sheet names
                         if (book != null)
                         {
@@ -196,7 +195,7 @@ namespace CS_TeklaStructures_RFEM_Link
            
                 foreach (string cell in cells)
                 {
-                    string cellText = cell.ToString();
+                    string cellText = cell;
                     
               
                     //remove spaces
@@ -264,7 +263,7 @@ namespace CS_TeklaStructures_RFEM_Link
                 {
                     if (rowNo >= 3)
                     {
-                    string cellText = cell.ToString();
+                    string cellText = cell;
 
                      //remove spaces
                     while ((cellText = cellText.Replace(" ", "")).Length > 0)
@@ -330,7 +329,7 @@ namespace CS_TeklaStructures_RFEM_Link
            
                 foreach (string cell in cells)
                 {
-                    string cellText = cell.ToString();
+                    string cellText = cell;
                   
                     //remove spaces
                     while ((cellText = cellText.Replace(" ", "")).Length > 0)
@@ -388,7 +387,7 @@ namespace CS_TeklaStructures_RFEM_Link
                 {
                     if (rowNo >= 3)
                     {
-                    string cellText = cell.ToString();
+                    string cellText = cell;
                     
                    
                   
@@ -481,7 +480,7 @@ namespace CS_TeklaStructures_RFEM_Link
             {
                 if (rowNo >= 3)
                 {
-                    string cellText = cell.ToString();
+                    string cellText = cell;
 
                     //remove spaces
                     while ((cellText = cellText.Replace(" ", "")).Length > 0)
@@ -631,7 +630,7 @@ namespace CS_TeklaStructures_RFEM_Link
                
                     foreach (string cell in cells)
                     {
-                        string cellText = cell.ToString();
+                        string cellText = cell;
 
                         //remove spaces
                         while ((cellText = cellText.Replace(" ", "")).Length > 0)
@@ -694,7 +693,7 @@ namespace CS_TeklaStructures_RFEM_Link
                 
                     foreach (string cell in cells)
                     {
-                        string cellText = cell.ToString();
+                        string cellText = cell;
 
                         //remove spaces
                         while ((cellText = cellText.Replace(" ", "")).Length > 0)
