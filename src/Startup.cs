@@ -26,12 +26,12 @@ static class Startup
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
 
-		var w = new CS_TeklaStructures_RFEM_Link.TeklaMainWindow();
+		var teklaMainWindow = new CS_TeklaStructures_RFEM_Link.TeklaMainWindow();
 		RFEM_Link rfem_link;
-		if (w.Handle != IntPtr.Zero)
+		if (teklaMainWindow.Handle != IntPtr.Zero)
 		{
 			rfem_link = new RFEM_Link();
-			rfem_link.Show(w);
+			rfem_link.Show(teklaMainWindow);
 		}
 		else
 		{
